@@ -21,7 +21,7 @@ namespace UnityEngine
             copy.transform.rotation = rotation;
             copy.transform.localScale = original.transform.localScale;
             copy.SetActive(original.activeSelf);
-            foreach (Component component in original.components.Where(c => !(c is Transform)).ToList())
+            foreach (Component component in original.components.Where(c => c != original.transform).ToList())
                 copy.Attach(component.Copy());
             return copy;
         }
