@@ -9,7 +9,7 @@ FoldingWriter output = new FoldingWriter(Console.Out);
 Console.SetOut(output);
 Shell shell = new Shell();
 Scenes.Start(args.Length > 0 ? args[0] : "WarmUp");
-Console.WriteLine("commands: click Script.method | press OBJECT | drag OBJECT X Y | release OBJECT | wait SECONDS | show OBJECT | prefs");
+Console.WriteLine(Shell.Usage);
 output.Flush();
 for (string line; (line = Console.ReadLine()) != null; output.Flush())
 {

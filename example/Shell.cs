@@ -13,7 +13,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Shell
 {
-    const string Usage = "commands: click Script.method | press OBJECT | drag OBJECT X Y | release OBJECT | wait SECONDS | show OBJECT | prefs";
+    public const string Usage = "commands: click Script.method | press OBJECT | drag OBJECT X Y | release OBJECT | wait SECONDS | show OBJECT | prefs";
     bool sceneLoaded;
 
     public Shell()
@@ -94,7 +94,7 @@ public class Shell
     static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
     /// <summary>An object's state: active, position, rotation, scale, and its components, with those off marked.</summary>
-    public static string Describe(GameObject go)
+    static string Describe(GameObject go)
     {
         var parts = go.GetComponents<Component>().Where(c => !(c is Transform) || c is RectTransform).Select(c =>
         {
