@@ -16,6 +16,7 @@ public class FlushOut : MonoBehaviour
 	public GameObject poop;
 	SpriteRenderer spriteRenderer;
 	bool handDestroyed;
+	bool leverPulled;
 	// Use this for initialization
 	void Start () 
 	{
@@ -31,12 +32,12 @@ public class FlushOut : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unity calls this every frame while the lever is dragged, so the clip, the sprite swap and
-	/// the 3 second finishFlush call are all scheduled again each frame.
+	/// Unity calls this every frame while the lever is dragged; the clip, the flush animation and
+	/// the 3 second finishFlush call start only on the first frame of each drag.
 	/// </summary>
 	void OnMouseDrag()
 	{
-		if(PlayerPrefs.GetString("music").Equals("unmute"))
+		if(!leverPulled && PlayerPrefs.GetString("music").Equals("unmute"))
 		{
 			sources.PlayOneShot(playclip);
 		}
@@ -48,15 +49,19 @@ public class FlushOut : MonoBehaviour
 		}
 		spriteRenderer = GetComponent<SpriteRenderer> ();
 		spriteRenderer.sprite = leverTwo;
-		flushAnimation.gameObject.SetActive (true);
-		Invoke("finishFlush", 3f);
+		if(!leverPulled)
+		{
+			flushAnimation.gameObject.SetActive (true);
+			Invoke("finishFlush", 3f);
+			leverPulled = true;
+		}
 	}
 
 	void OnMouseUp()
 	{
-		// spriteRenderer is set only in OnMouseDrag, so this relies on a drag having happened
-		// first.
+		spriteRenderer = GetComponent<SpriteRenderer> ();
 		spriteRenderer.sprite = leverOne;
+		leverPulled = false;
 	}
 
 	public void clickLever()

@@ -33,11 +33,13 @@ public class CommodeTests : SceneTest
     [Fact]
     public void DraggingTheLeverFlushesThePoopThreeSecondsLater()
     {
+        Assert.DoesNotContain("Exception", Run("press Lever", "release Lever"));
         Run("wait 1.5");
         Assert.NotEqual(-1, Obj("Hand").transform.position.y);
 
         Assert.Contains("sound: Lever plays playclip", Run("press Lever", "drag Lever 700 300"));
         Assert.Null(Obj("Hand"));
+        Assert.DoesNotContain("sound", Run("drag Lever 700 300"));
         Assert.Equal("leverTwo", Sprite("Lever"));
         Assert.True(Obj("FlushAnimation").activeSelf);
 
@@ -46,8 +48,12 @@ public class CommodeTests : SceneTest
         Run("wait 0.1");
         Assert.Null(Obj("Poop"));
         Assert.False(Obj("FlushAnimation").activeSelf);
+        Run("drag Lever 700 300");
+        Assert.False(Obj("FlushAnimation").activeSelf);
 
         Run("release Lever");
         Assert.Equal("leverOne", Sprite("Lever"));
+        Assert.Contains("sound: Lever plays playclip", Run("press Lever", "drag Lever 700 300"));
+        Assert.True(Obj("FlushAnimation").activeSelf);
     }
 }
