@@ -71,7 +71,7 @@ public class SideBarClothManager : MonoBehaviour
 		// picks only swap the sprite on that clone.
 		if(!isInstantiate)
 		{
-			newCloth = (GameObject)Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
+			newCloth = Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
 			newCloth.gameObject.GetComponent<SpriteRenderer> ().sprite = cloth;
 			isInstantiate = true;
 		}
@@ -92,7 +92,7 @@ public class SideBarClothManager : MonoBehaviour
 		}
 		if(!isInstantiate)
 		{
-			newCloth = (GameObject)Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
+			newCloth = Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
 			newCloth.gameObject.GetComponent<SpriteRenderer> ().sprite = cloth1;
 			isInstantiate = true;
 		}
@@ -115,7 +115,7 @@ public class SideBarClothManager : MonoBehaviour
 		// locked.
 		if(!isInstantiate && PlayerPrefs.GetString("clothesUnlocked").Equals("Yes"))
 		{
-			newCloth = (GameObject)Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
+			newCloth = Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
 			newCloth.gameObject.GetComponent<SpriteRenderer> ().sprite = cloth2;
 			isInstantiate = true;
 		}
@@ -146,7 +146,7 @@ public class SideBarClothManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("clothesUnlocked").Equals("Yes"))
 		{
-			newCloth = (GameObject)Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
+			newCloth = Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
 			newCloth.gameObject.GetComponent<SpriteRenderer> ().sprite = cloth3;
 			isInstantiate = true;
 		}
@@ -174,7 +174,7 @@ public class SideBarClothManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("clothesUnlocked").Equals("Yes"))
 		{
-			newCloth = (GameObject)Instantiate(clothObject,clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
+			newCloth = Instantiate(clothObject,clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
 			newCloth.gameObject.GetComponent<SpriteRenderer> ().sprite = cloth4;
 			isInstantiate = true;
 		}
@@ -202,7 +202,7 @@ public class SideBarClothManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("clothesUnlocked").Equals("Yes"))
 		{
-			newCloth = (GameObject)Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
+			newCloth = Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
 			newCloth.gameObject.GetComponent<SpriteRenderer> ().sprite = cloth5;
 			isInstantiate = true;
 		}
@@ -230,7 +230,7 @@ public class SideBarClothManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("clothesUnlocked").Equals("Yes"))
 		{
-			newCloth = (GameObject)Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
+			newCloth = Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
 			newCloth.gameObject.GetComponent<SpriteRenderer> ().sprite = cloth6;
 			isInstantiate = true;
 		}
@@ -258,7 +258,7 @@ public class SideBarClothManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("clothesUnlocked").Equals("Yes"))
 		{
-			newCloth = (GameObject)Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
+			newCloth = Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
 			newCloth.gameObject.GetComponent<SpriteRenderer> ().sprite = cloth7;
 			isInstantiate = true;
 		}
@@ -286,7 +286,7 @@ public class SideBarClothManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("clothesUnlocked").Equals("Yes"))
 		{
-			newCloth = (GameObject)Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
+			newCloth = Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
 			newCloth.gameObject.GetComponent<SpriteRenderer> ().sprite = cloth8;
 			isInstantiate = true;
 		}
@@ -314,7 +314,7 @@ public class SideBarClothManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("clothesUnlocked").Equals("Yes"))
 		{
-			newCloth = (GameObject)Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
+			newCloth = Instantiate(clothObject, clothObject.gameObject.transform.position, clothObject.gameObject.transform.rotation);
 			newCloth.gameObject.GetComponent<SpriteRenderer> ().sprite = cloth9;
 			isInstantiate = true;
 		}

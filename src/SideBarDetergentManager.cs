@@ -72,7 +72,7 @@ public class SideBarDetergentManager : MonoBehaviour
 		// Later picks only swap the sprite on that clone.
 		if(!isInstantiate)
 		{
-			newDetergent = (GameObject)Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
+			newDetergent = Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
 			newDetergent.gameObject.GetComponent<SpriteRenderer> ().sprite = detergent;
 			isInstantiate = true;
 		}
@@ -93,7 +93,7 @@ public class SideBarDetergentManager : MonoBehaviour
 		}
 		if(!isInstantiate)
 		{
-			newDetergent = (GameObject)Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
+			newDetergent = Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
 			newDetergent.gameObject.GetComponent<SpriteRenderer> ().sprite = detergent1;
 			isInstantiate = true;
 		}
@@ -116,7 +116,7 @@ public class SideBarDetergentManager : MonoBehaviour
 		// locked.
 		if(!isInstantiate && PlayerPrefs.GetString("detergentsUnlocked").Equals("Yes"))
 		{
-			newDetergent = (GameObject)Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
+			newDetergent = Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
 			newDetergent.gameObject.GetComponent<SpriteRenderer> ().sprite = detergent2;
 			isInstantiate = true;
 		}
@@ -147,7 +147,7 @@ public class SideBarDetergentManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("detergentsUnlocked").Equals("Yes"))
 		{
-			newDetergent = (GameObject)Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
+			newDetergent = Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
 			newDetergent.gameObject.GetComponent<SpriteRenderer> ().sprite = detergent3;
 			isInstantiate = true;
 		}
@@ -175,7 +175,7 @@ public class SideBarDetergentManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("detergentsUnlocked").Equals("Yes"))
 		{
-			newDetergent = (GameObject)Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
+			newDetergent = Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
 			newDetergent.gameObject.GetComponent<SpriteRenderer> ().sprite = detergent4;
 			isInstantiate = true;
 		}
@@ -203,7 +203,7 @@ public class SideBarDetergentManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("detergentsUnlocked").Equals("Yes"))
 		{
-			newDetergent = (GameObject)Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
+			newDetergent = Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
 			newDetergent.gameObject.GetComponent<SpriteRenderer> ().sprite = detergent5;
 			isInstantiate = true;
 		}
@@ -231,7 +231,7 @@ public class SideBarDetergentManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("detergentsUnlocked").Equals("Yes"))
 		{
-			newDetergent = (GameObject)Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
+			newDetergent = Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
 			newDetergent.gameObject.GetComponent<SpriteRenderer> ().sprite = detergent6;
 			isInstantiate = true;
 		}
@@ -259,7 +259,7 @@ public class SideBarDetergentManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("detergentsUnlocked").Equals("Yes"))
 		{
-			newDetergent = (GameObject)Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
+			newDetergent = Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
 			newDetergent.gameObject.GetComponent<SpriteRenderer> ().sprite = detergent7;
 			isInstantiate = true;
 		}
@@ -287,7 +287,7 @@ public class SideBarDetergentManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("detergentsUnlocked").Equals("Yes"))
 		{
-			newDetergent = (GameObject)Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
+			newDetergent = Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
 			newDetergent.gameObject.GetComponent<SpriteRenderer> ().sprite = detergent8;
 			isInstantiate = true;
 		}
@@ -315,7 +315,7 @@ public class SideBarDetergentManager : MonoBehaviour
 		}
 		if(!isInstantiate && PlayerPrefs.GetString("detergentsUnlocked").Equals("Yes"))
 		{
-			newDetergent = (GameObject)Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
+			newDetergent = Instantiate (detergentObject, detergentObject.gameObject.transform.position, detergentObject.gameObject.transform.rotation);
 			newDetergent.gameObject.GetComponent<SpriteRenderer> ().sprite = detergent9;
 			isInstantiate = true;
 		}
